@@ -137,7 +137,6 @@ namespace UnityEngine.SceneManagement
         {
             GameObject.scene.Clear();
             active = new Scene(sceneName);
-            
         }
     }
 }
