@@ -5,7 +5,7 @@ public class SquareManager : MonoBehaviour
     private Vector3 squarePos;
     private Vector3 size;
 
-    private SpriteRenderer s;
+    private SpriteRenderer spriteRenderer;
 
     LevelTimer timer;
     public enum eOBJ_STATE
@@ -35,7 +35,7 @@ public class SquareManager : MonoBehaviour
         // Captured once, so GetObjPos returns the start position even after the square moves.
         squarePos = transform.position;
 
-        s = gameObject.GetComponent<SpriteRenderer>();
+        spriteRenderer = gameObject.GetComponent<SpriteRenderer>();
         timer = GameObject.Find("TimerHolder").GetComponent<LevelTimer>();
 
         size = new Vector3(transform.localScale.x, transform.localScale.y, 0);
@@ -58,7 +58,7 @@ public class SquareManager : MonoBehaviour
                 switch (colorState)
                 {
                     case eOBJ_COLOR_STATE.WHITE:
-                        s.color = Color.white;
+                        spriteRenderer.color = Color.white;
                         if (changeColorTimer > 0.1f)
                         {
                             changeColorTimer = 0;
@@ -66,7 +66,7 @@ public class SquareManager : MonoBehaviour
                         }
                         break;
                     case eOBJ_COLOR_STATE.RED:
-                        s.color = Color.red;
+                        spriteRenderer.color = Color.red;
                         if (changeColorTimer > 0.1f)
                         {
                             changeColorTimer = 0;
@@ -85,7 +85,7 @@ public class SquareManager : MonoBehaviour
                 }
                 break;
             case eOBJ_STATE.BOMB:
-                s.enabled = false;
+                spriteRenderer.enabled = false;
                 break;
         }
     }
